@@ -11,9 +11,9 @@ void OnEnable () {
 } void HandleOnSuperPowerBallCollected()  { RenderSettings.fogColor = Color.blue;  Blue.DeadGhostTime();Red.DeadGhostTime();Pink.DeadGhostTime(); Orange.DeadGhostTime();
 
 
-	// All four ghosts stay edible for 10 seconds. A second power pellet within that time schedules
-	// another end, and the first end call still revives them early.
-	Invoke("SuperPowerEnd",10); } private void SuperPowerEnd() { RenderSettings.fogColor = Color.black; Blue.AliveGhostTime();Red.AliveGhostTime();Pink.AliveGhostTime(); Orange.AliveGhostTime(); }
+	// All four ghosts stay edible for 10 seconds. A second power pellet within that time cancels
+	// the pending end, so they get the full 10 seconds again.
+	CancelInvoke("SuperPowerEnd"); Invoke("SuperPowerEnd",10); } private void SuperPowerEnd() { RenderSettings.fogColor = Color.black; Blue.AliveGhostTime();Red.AliveGhostTime();Pink.AliveGhostTime(); Orange.AliveGhostTime(); }
 void OnDisable () {
 	
 	SpaceTrackingAR.OnCallibrated -= HandleCalibrationComplete; PointCollector.OnSuperPowerBallCollected -= HandleOnSuperPowerBallCollected;

@@ -22,7 +22,7 @@ public abstract class SceneTest {
 
 	protected static void Pick (GameObject pickup) { Scenes.Player.gameObject.SendMessage("OnControllerColliderHit", new ControllerColliderHit { gameObject = pickup }); SceneHost.Frames(1); }
 
-	protected static void Die () { for(int hit = 0; hit < 3; hit++) { Contact(Scenes.Red, Scenes.PlayerHit); SceneHost.Seconds(3); } }
+	protected static void Die () { for(int hit = 0; hit < 3; hit++) { SceneHost.Seconds(3); Contact(Scenes.Red, Scenes.PlayerHit); } SceneHost.Frames(1); }
 
 	protected static void Walk (float x, float y, float z, int frames) { Input.gyro.userAcceleration = new Vector3(x, y, z); SceneHost.Frames(frames); }
 

@@ -81,7 +81,7 @@ for (int i = 0; i < available.Length; i++){
 
 // When neither useful direction is open, it picks at random among those that are. When both are
 // open, it takes the axis with the larger gap, and Z wins a tie.
-if (!containsX && !containsZ) { SetMoveDirection(available[(int)Random.Range(0,available.Length)]); } 
+if (!containsX && !containsZ) { SetMoveDirection(available[Random.Range(0,available.Length)]); } 
 else { if(containsX && containsZ) { if(XDelta > ZDelta) {SetMoveDirection(XNeeded);}else{SetMoveDirection(ZNeeded);} }
 else if(containsX && !containsZ) {SetMoveDirection(XNeeded);}
 else if(!containsX && containsZ) {SetMoveDirection(ZNeeded);} 

@@ -15,7 +15,7 @@ return Waypoints[tranIndex].position; }
 	/// The integer form of Random.Range excludes the upper bound, so every index is valid while the
 	/// array is non-empty.
 	/// </summary>
-	public Vector3 GetRandomPosition() { return Waypoints[(int)Random.Range(0,Waypoints.Length)].position; }
+	public Vector3 GetRandomPosition() { return Waypoints[Random.Range(0,Waypoints.Length)].position; }
 
 void Start () {
 	

@@ -2,7 +2,7 @@ using System.Collections; using System.Collections.Generic; using UnityEngine; p
 
 public GameObject[] PatrolPaths;
 public GameObject[] Beacons;
-private int currentPatrol;
+private int currentBeacon;
 
 
 private bool patrolLock;
@@ -10,14 +10,14 @@ private bool patrolLock;
 /// Only the currently active beacon advances the patrol. A 2 second lock stops repeated reports for
 /// the same beacon from skipping ahead.
 /// </summary>
-public void PatrolPathComplete (Transform t) { if(t.Equals(Beacons[currentPatrol].transform) && !patrolLock) {
+public void PatrolPathComplete (Transform t) { if(t.Equals(Beacons[currentBeacon].transform) && !patrolLock) {
 		
 		patrolLock = true;
-		Beacons[currentPatrol].SetActive(false);PatrolPaths[currentPatrol].SetActive(false); AudioManager.Instance.PlayBeacon();
+		Beacons[currentBeacon].SetActive(false);PatrolPaths[currentBeacon].SetActive(false); AudioManager.Instance.PlayBeacon();
 		
 		// Wraps around, so the patrol loops through its beacons endlessly.
-		if(currentPatrol + 1 < Beacons.Length) {currentPatrol++;} else{ currentPatrol = 0; } 
-		Beacons[currentPatrol].SetActive(true);PatrolPaths[currentPatrol].SetActive(true);
+		if(currentBeacon + 1 < Beacons.Length) {currentBeacon++;} else{ currentBeacon = 0; } 
+		Beacons[currentBeacon].SetActive(true);PatrolPaths[currentBeacon].SetActive(true);
 		
 		Invoke("UnlockPatrol",2);
 		
@@ -25,14 +25,14 @@ public void PatrolPathComplete (Transform t) { if(t.Equals(Beacons[currentPatrol
 	
 	private void UnlockPatrol () { patrolLock = false; }
 	
-	void Start () { currentPatrol = 0; ResetPatrol(); }
+	void Start () { currentBeacon = 0; ResetPatrol(); }
 	
 public void DisablePatrol () { for(int i = 0; i < Beacons.Length; i++) { Beacons[i].SetActive(false); PatrolPaths[i].SetActive(false); } }
 /// <summary>
-/// Activates only the beacon and path at currentPatrol. This assumes PatrolPaths is at least as
+/// Activates only the beacon and path at currentBeacon. This assumes PatrolPaths is at least as
 /// long as Beacons.
 /// </summary>
-public void ResetPatrol () { for(int i = 0; i < Beacons.Length; i++) { if(i.Equals(currentPatrol)) {{Beacons[i].SetActive(true); PatrolPaths[i].SetActive(true); }} 
+public void ResetPatrol () { for(int i = 0; i < Beacons.Length; i++) { if(i.Equals(currentBeacon)) {{Beacons[i].SetActive(true); PatrolPaths[i].SetActive(true); }} 
 	
 	else { Beacons[i].SetActive(false); PatrolPaths[i].SetActive(false); }} } 
 

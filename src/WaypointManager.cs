@@ -7,10 +7,10 @@ using System.Collections; using System.Collections.Generic; using UnityEngine; p
 	/// Waypoints farther than 1000 units are never chosen. If none is closer, or the list is empty,
 	/// the index stays -1 and the lookup throws.
 	/// </summary>
-	public Vector3 GetNearestPoint(Vector3 pos) { int i = 0; float dist = 0; float distBuffer = 1000; int tranIndex = -1; 
-for( i = 0; i < Waypoints.Length; i++) { dist = Vector3.Distance(Waypoints[i].position,pos); if( dist < distBuffer) { distBuffer = dist; tranIndex = i; }} 
+	public Vector3 GetNearestPoint(Vector3 pos) { int i = 0; float dist = 0; float nearestDistance = 1000; int nearestIndex = -1; 
+for( i = 0; i < Waypoints.Length; i++) { dist = Vector3.Distance(Waypoints[i].position,pos); if( dist < nearestDistance) { nearestDistance = dist; nearestIndex = i; }} 
 
-return Waypoints[tranIndex].position; }
+return Waypoints[nearestIndex].position; }
 	/// <summary>
 	/// The integer form of Random.Range excludes the upper bound, so every index is valid while the
 	/// array is non-empty.

@@ -19,9 +19,9 @@ public void RandomizeGhost() { Vector3 myPos = WaypointManager.Instance.GetRando
 /// Direction codes are 0 = +X (yaw 90), 1 = -X (yaw 270), 2 = +Z (yaw 0), 3 = -Z (yaw 180). Any
 /// other value leaves the rotation and the heading untouched.
 /// </summary>
-private void SetMoveDirection(int i) { 
+private void SetMoveDirection(int direction) { 
 	
-	GhostDirection = i; switch(i){ 
+	GhostDirection = direction; switch(direction){ 
 		case 0:
 			{transform.localEulerAngles = new Vector3(0,90,0);} 
 			break; 

@@ -1,4 +1,4 @@
-// The rules the jobs rest on: their branches, thresholds and locks, one path each.
+// The rules the features rest on: their branches, thresholds and locks, one path each.
 using System.Linq; using UnityEngine; using Xunit;
 
 public class RuleTests : SceneTest {

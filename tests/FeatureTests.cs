@@ -1,7 +1,7 @@
-// One test for each job in ../shared/JOBS.md, through the scenes as the program builds them.
+// One test for each thing the game does, through the scenes as the program builds them.
 using System.Collections.Generic; using System.Linq; using UnityEngine; using Xunit;
 
-public class JobTests : SceneTest {
+public class FeatureTests : SceneTest {
 	[Fact] public void IntroShowsTheScoresAndATapStartsTheLevel () {
 		PlayerPrefs.SetInt("HIGHSCORE", 700); Load("Intro");
 		Assert.Equal("Highscore: 700", Scenes.Intro.HighscoreView.text); Assert.Equal("Last score: 0", Scenes.Intro.LastscoreView.text);
@@ -45,7 +45,7 @@ public class JobTests : SceneTest {
 		Contact(Scenes.Blue, Scenes.Red.GetComponent<Collider>()); Near(Home, Scenes.Red.transform.position); Assert.Equal(0, Scenes.Red.GhostDirection);
 		Contact(Scenes.Blue, Scenes.PlayerHit); SceneHost.Frames(1); Assert.Equal("2", Scenes.Health.HealthTextView.text);
 		Pick(Scenes.SuperPowerBall); Contact(Scenes.Blue, Scenes.PlayerHit); SceneHost.Frames(1);
-		Assert.Equal("1000", Scenes.Score.ScoreView.text); Assert.True(Scenes.Blue.AliveGhost.activeSelf); Near(Home, Scenes.Blue.transform.position + Scenes.Blue.transform.forward * -0.25f);
+		Assert.Equal("1000", Scenes.Score.ScoreView.text); Assert.True(Scenes.Blue.AliveGhost.activeSelf); Near(Home, Scenes.Blue.transform.position + Scenes.Blue.transform.forward * -Scenes.Blue.SPEED);
 	}
 
 	[Fact] public void PelletsScoreAndThePowerPelletMakesGhostsEdibleForTenSeconds () {
@@ -74,7 +74,7 @@ public class JobTests : SceneTest {
 	[Fact] public void TestControlsTurnAndMoveThePlayerAndPublishItsPosition () {
 		Input.isGyroAvailable = false; Load("PACMAN-Level1"); Scenes.TestController.isController = true;
 		Input.axes["Horizontal"] = 1; SceneHost.Frames(2); Assert.Equal(6, Scenes.Player.transform.localEulerAngles.y, 3);
-		Input.axes["Horizontal"] = 0; Input.axes["Vertical"] = 1; Vector3 expected = Scenes.Player.transform.position + Scenes.Player.transform.forward * 1.25f;
+		Input.axes["Horizontal"] = 0; Input.axes["Vertical"] = 1; Vector3 expected = Scenes.Player.transform.position + Scenes.Player.transform.forward * Scenes.TestController.SPEED;
 		SceneHost.Frames(1); Near(expected, Scenes.Player.transform.position);
 		Scenes.TestController.isController = false; Scenes.Player.transform.position = new Vector3(3, 1.6f, 4); SceneHost.Frames(1);
 		Assert.Equal((3f, 4f), (PlayerTestController.XPos, PlayerTestController.ZPos));
